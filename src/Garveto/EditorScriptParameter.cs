@@ -1,0 +1,89 @@
+using UnityEngine;
+
+namespace Garveto
+{
+	/// <summary>
+	/// Hides its own GameObject when deleteWhenBuild is set and the current quality matches
+	/// deleteConditions; it is deactivated rather than destroyed.
+	/// </summary>
+	public class EditorScriptParameter : MonoBehaviour
+	{
+		public enum Conditions
+		{
+			Low,
+			Middle,
+			High
+		}
+
+		public enum DeleteConditions
+		{
+			All_Quality,
+			Under_High_Quality,
+			Under_Middle_Quality
+		}
+
+		[SerializeField] [Tooltip("この階層をSceneCopyツールで上書きさせないか？")]
+		public bool dontOverwriteWhenSceneCopy;
+
+		[Tooltip("この階層をビルド時に削除するか？（ONの場合は実行時に非アクティブ化されます）")] [SerializeField]
+		public bool deleteWhenBuild;
+
+		[SerializeField] public EditorScriptParameter.DeleteConditions deleteConditions;
+
+		/// <summary>
+		/// Defaults to High, so before anything sets conditions only All_Quality hides the object.
+		/// </summary>
+		private Conditions m_conditions = EditorScriptParameter.Conditions.High;
+
+		public EditorScriptParameter.Conditions conditions
+		{
+			get { return this.m_conditions; }
+			// Setting the quality re-applies visibility at once, so it can change after Start.
+			set
+			{
+				this.m_conditions = value;
+				this.UpdateActive();
+			}
+		}
+
+		private void Start()
+		{
+			this.UpdateActive();
+		}
+
+		private void UpdateActive()
+		{
+			base.gameObject.SetActive(!this.IsDeleteWhenBuild());
+		}
+
+		public bool IsDeleteWhenBuild()
+		{
+			if (!this.deleteWhenBuild)
+			{
+				return false;
+			}
+			bool flag = false;
+			switch (this.deleteConditions)
+			{
+			case EditorScriptParameter.DeleteConditions.Under_High_Quality:
+				if (this.conditions == EditorScriptParameter.Conditions.Middle ||
+				    this.conditions == EditorScriptParameter.Conditions.Low)
+				{
+					flag = true;
+				}
+				break;
+			case EditorScriptParameter.DeleteConditions.Under_Middle_Quality:
+				if (this.conditions == EditorScriptParameter.Conditions.Low)
+				{
+					flag = true;
+				}
+				break;
+			// All_Quality lands here, hiding the object at every quality.
+			default:
+				flag = true;
+				break;
+			}
+			return flag;
+		}
+	}
+}
