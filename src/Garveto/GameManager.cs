@@ -592,9 +592,8 @@ namespace Garveto
 					break;
 				case WTimeZone.Night:
 					timeSpanStart = new TimeSpan(20, 0, 0);
-					// Night wraps past midnight: it ends at 4:00, which is earlier than its 20:00
-					// start.
-					timeSpanEnd = new TimeSpan(4, 0, 0);
+					// Night runs past midnight: it ends at 4:00 of the next day.
+					timeSpanEnd = new TimeSpan(28, 0, 0);
 					break;
 				case WTimeZone.Early_Morning_Night:
 					timeSpanStart = new TimeSpan(4, 0, 0);
@@ -615,11 +614,10 @@ namespace Garveto
 			// For example, a start of 10, an end of 30 and a time of 20 give 0.5.
 			float ns = (timeSecondSave - secondStart) / (secondEnd - secondStart);
 
-			// The clock time is the zone start plus ns of the zone's length. For Night, end minus
-			// start is negative, so the result counts down from 20:00 instead of moving on toward
-			// 4:00.
+			// The clock time is the zone start plus ns of the zone's length, within the day, so
+			// Night moves on past midnight toward 4:00.
 			TimeSpan samp = timeSpanStart.Add(new TimeSpan((long)(((timeSpanEnd - timeSpanStart).Ticks) * ns)));
-			return samp;
+			return new TimeSpan(samp.Ticks % TimeSpan.TicksPerDay);
 		}
 		
 		/// <summary>

@@ -289,7 +289,7 @@ namespace Garveto {
             m_txtDiscription.color = m_colorBacklogText;
             // The close button is always shown in the backlog so it can be left even when
             // isCloseCross is false.
-            m_objDefaultObj.SetActive(true);
+            m_objBacklogObj.SetActive(true);
             AddInputToClickUi(KeyConfig.L1, m_btnBacklogPrev);
             m_btnClose.gameObject.SetActive(true);
             SingletonMonoBehaviour<SoundManager>.instance.PlaySe(SeKey.NextDesc);
@@ -304,7 +304,7 @@ namespace Garveto {
             m_type = Type.Normal;
             m_txtDiscription.text = m_textList[m_textIndex];
             m_txtDiscription.color = Color.white;
-            m_objDefaultObj.SetActive(false);
+            m_objBacklogObj.SetActive(false);
             AddInputToClickUi(KeyConfig.L1, m_btnBacklog);
             if (isCloseCross) {
                 m_btnClose.gameObject.SetActive(true);

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Garveto
+{
+	/// <summary>
+	/// Base of the project's components.
+	/// </summary>
+	public class BaseMonoBehaviour : MonoBehaviour
+	{
+	}
+}

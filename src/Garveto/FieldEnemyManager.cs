@@ -1,0 +1,9 @@
+namespace Garveto
+{
+	/// <summary>
+	/// The enemies in the field.
+	/// </summary>
+	public class FieldEnemyManager : FieldCharacterManager<FieldEnemyManager>
+	{
+	}
+}

@@ -1,0 +1,57 @@
+using System;
+using UnityEngine;
+
+namespace Garveto {
+    /// <summary>
+    /// Plays a window's clips. The clips are art that does not ship: each is a blank placeholder of
+    /// no length, so a clip ends on the frame after it starts, unless it loops.
+    /// </summary>
+    public class UiAnimationController : BaseMonoBehaviour {
+        private string m_clipName;
+        private bool m_isLoop;
+        private bool m_playing;
+        private int m_playFrame;
+        private Action m_onEnd;
+
+        /// <summary>
+        /// Whether a clip is playing.
+        /// </summary>
+        public bool playing {
+            get {
+                return m_playing;
+            }
+        }
+
+        /// <summary>
+        /// The clip playing or played last.
+        /// </summary>
+        public string clipName {
+            get {
+                return m_clipName;
+            }
+        }
+
+        /// <summary>
+        /// Plays a clip: onStart now, onEnd when it ends. Time, speed, blend and the clip's events
+        /// have nothing to act on in a clip of no length.
+        /// </summary>
+        public void Play(string clipName, bool isLoop, float startTime, float speed, float blendTime, Action onStart, Action onEnd, Action<string> onEvent) {
+            m_clipName = clipName;
+            m_isLoop = isLoop;
+            m_onEnd = onEnd;
+            m_playing = true;
+            m_playFrame = Time.frameCount;
+            onStart.Call();
+        }
+
+        private void Update() {
+            if (!m_playing || m_isLoop || m_playFrame == Time.frameCount) {
+                return;
+            }
+            m_playing = false;
+            Action onEnd = m_onEnd;
+            m_onEnd = null;
+            onEnd.Call();
+        }
+    }
+}

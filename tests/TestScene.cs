@@ -1,0 +1,82 @@
+using System.Collections.Generic;
+using System.Reflection;
+using Garveto;
+using Garveto.Example;
+using UnityEngine;
+using Xunit;
+
+// The game's singletons are static: tests run one after another, each on a fresh scene.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Garveto.Tests
+{
+	/// <summary>
+	/// Builds the example's scene and runs frames; seeds save state that absent game code writes.
+	/// </summary>
+	public static class TestScene
+	{
+		public static FieldScene Load(string sceneName = FieldScene.DEFAULT_SCENE)
+		{
+			FieldScene scene = FieldScene.Load(sceneName);
+			Frame();
+			return scene;
+		}
+
+		public static void Frame(params KeyCode[] keys)
+		{
+			EngineHost.SetInput(keys);
+			EngineHost.RunFrame(Program.FRAME_TIME);
+		}
+
+		/// <summary>
+		/// Changes the active scene as the game's scene loading does, keeping the objects.
+		/// </summary>
+		public static void Switch(string sceneName)
+		{
+			UnityEngine.SceneManagement.SceneManager.LoadScene(sceneName);
+			Frame();
+		}
+
+		public static void Near(Vector3 expected, Vector3 actual)
+		{
+			Assert.True(expected == actual, expected + " != " + actual);
+		}
+
+		public static GameManager gm
+		{
+			get { return SingletonMonoBehaviour<GameManager>.instance; }
+		}
+
+		public static SaveDataManager save
+		{
+			get { return SingletonMonoBehaviour<SaveDataManager>.instance; }
+		}
+
+		/// <summary>
+		/// An artifact built on a lost point, as the generate system records it.
+		/// </summary>
+		public static void BuildArtifact(string placementId, string artifactId)
+		{
+			SaveList<SaveDataManager.LostPoint>("m_lostPointList").Add(new SaveDataManager.LostPoint { m_placementId = placementId, m_artifactId = artifactId });
+		}
+
+		public static List<T> SaveList<T>(string field)
+		{
+			return (List<T>)typeof(SaveDataManager).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(save);
+		}
+
+		/// <summary>
+		/// A field character with the parameter, placed under the manager's list when given.
+		/// </summary>
+		public static FieldCharacter Character(CharacterParameter parameter, List<FieldCharacter> list = null)
+		{
+			FieldCharacter character = new GameObject(parameter.m_characterId).AddComponent<FieldCharacter>();
+			FieldScene.Set(character, "m_parameter", parameter);
+			if(list != null)
+			{
+				list.Add(character);
+			}
+			return character;
+		}
+	}
+}
