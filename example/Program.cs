@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using UnityEngine;
 
 namespace Garveto.Example
@@ -19,6 +18,9 @@ namespace Garveto.Example
 		/// </summary>
 		public const float FRAME_TIME = 0.25f;
 
+		/// <summary>
+		/// Builds the scene, runs the editor pass and a frame for each input line.
+		/// </summary>
 		public static int Main(string[] args)
 		{
 			string sceneName = FieldScene.DEFAULT_SCENE;

@@ -86,6 +86,9 @@ namespace Garveto
 			}
 		}
 
+		/// <summary>
+		/// The platform's service is ready once the game starts.
+		/// </summary>
 		private void Start()
 		{
 			m_isInitialized = true;

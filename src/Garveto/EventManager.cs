@@ -67,6 +67,9 @@ namespace Garveto
 			}
 		}
 
+		/// <summary>
+		/// Runs the time limit down while no event runs.
+		/// </summary>
 		private void Update()
 		{
 			if(timeLimitParam == null || m_isEventRunning == true)

@@ -29,6 +29,9 @@ namespace Garveto
 			m_stateList.Add(state);
 		}
 
+		/// <summary>
+		/// Runs the first state a frame and drops it once it is over.
+		/// </summary>
 		private void Update()
 		{
 			if(m_stateList.Count > 0 && m_stateList[0].Execute() == true)

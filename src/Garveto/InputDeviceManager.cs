@@ -76,50 +76,226 @@ namespace Garveto
 		private const KeyCode PAD_L3 = KeyCode.JoystickButton10;
 		private const KeyCode PAD_R3 = KeyCode.JoystickButton11;
 
-		/// <summary>Circle pressed this frame.</summary>
-		public bool isInputCircle { get { return Input.GetKeyDown(PAD_CIRCLE); } }
-		/// <summary>Cross pressed this frame.</summary>
-		public bool isInputCross { get { return Input.GetKeyDown(PAD_CROSS); } }
-		/// <summary>Square pressed this frame.</summary>
-		public bool isInputSquare { get { return Input.GetKeyDown(PAD_SQUARE); } }
-		/// <summary>Triangle pressed this frame.</summary>
-		public bool isInputTriangle { get { return Input.GetKeyDown(PAD_TRIANGLE); } }
-		/// <summary>L1 pressed this frame.</summary>
-		public bool isInputL1 { get { return Input.GetKeyDown(PAD_L1); } }
-		/// <summary>R1 pressed this frame.</summary>
-		public bool isInputR1 { get { return Input.GetKeyDown(PAD_R1); } }
-		/// <summary>L2 pressed this frame.</summary>
-		public bool isInputL2 { get { return Input.GetKeyDown(PAD_L2); } }
-		/// <summary>R2 pressed this frame.</summary>
-		public bool isInputR2 { get { return Input.GetKeyDown(PAD_R2); } }
-		/// <summary>Start pressed this frame.</summary>
-		public bool isInputStart { get { return Input.GetKeyDown(PAD_START); } }
-		/// <summary>L3 pressed this frame.</summary>
-		public bool isInputL3 { get { return Input.GetKeyDown(PAD_L3); } }
-		/// <summary>R3 pressed this frame.</summary>
-		public bool isInputR3 { get { return Input.GetKeyDown(PAD_R3); } }
-		/// <summary>Circle held.</summary>
-		public bool isRepeatCircle { get { return Input.GetKey(PAD_CIRCLE); } }
-		/// <summary>Cross held.</summary>
-		public bool isRepeatCross { get { return Input.GetKey(PAD_CROSS); } }
-		/// <summary>Square held.</summary>
-		public bool isRepeatSquare { get { return Input.GetKey(PAD_SQUARE); } }
-		/// <summary>Triangle held.</summary>
-		public bool isRepeatTriangle { get { return Input.GetKey(PAD_TRIANGLE); } }
-		/// <summary>L1 held.</summary>
-		public bool isRepeatL1 { get { return Input.GetKey(PAD_L1); } }
-		/// <summary>R1 held.</summary>
-		public bool isRepeatR1 { get { return Input.GetKey(PAD_R1); } }
-		/// <summary>L2 held.</summary>
-		public bool isRepeatL2 { get { return Input.GetKey(PAD_L2); } }
-		/// <summary>R2 held.</summary>
-		public bool isRepeatR2 { get { return Input.GetKey(PAD_R2); } }
-		/// <summary>Start held.</summary>
-		public bool isRepeatStart { get { return Input.GetKey(PAD_START); } }
-		/// <summary>L3 held.</summary>
-		public bool isRepeatL3 { get { return Input.GetKey(PAD_L3); } }
-		/// <summary>R3 held.</summary>
-		public bool isRepeatR3 { get { return Input.GetKey(PAD_R3); } }
+		/// <summary>
+		/// Circle pressed this frame.
+		/// </summary>
+		public bool isInputCircle
+		{
+			get
+			{
+				return Input.GetKeyDown(PAD_CIRCLE);
+			}
+		}
+		/// <summary>
+		/// Cross pressed this frame.
+		/// </summary>
+		public bool isInputCross
+		{
+			get
+			{
+				return Input.GetKeyDown(PAD_CROSS);
+			}
+		}
+		/// <summary>
+		/// Square pressed this frame.
+		/// </summary>
+		public bool isInputSquare
+		{
+			get
+			{
+				return Input.GetKeyDown(PAD_SQUARE);
+			}
+		}
+		/// <summary>
+		/// Triangle pressed this frame.
+		/// </summary>
+		public bool isInputTriangle
+		{
+			get
+			{
+				return Input.GetKeyDown(PAD_TRIANGLE);
+			}
+		}
+		/// <summary>
+		/// L1 pressed this frame.
+		/// </summary>
+		public bool isInputL1
+		{
+			get
+			{
+				return Input.GetKeyDown(PAD_L1);
+			}
+		}
+		/// <summary>
+		/// R1 pressed this frame.
+		/// </summary>
+		public bool isInputR1
+		{
+			get
+			{
+				return Input.GetKeyDown(PAD_R1);
+			}
+		}
+		/// <summary>
+		/// L2 pressed this frame.
+		/// </summary>
+		public bool isInputL2
+		{
+			get
+			{
+				return Input.GetKeyDown(PAD_L2);
+			}
+		}
+		/// <summary>
+		/// R2 pressed this frame.
+		/// </summary>
+		public bool isInputR2
+		{
+			get
+			{
+				return Input.GetKeyDown(PAD_R2);
+			}
+		}
+		/// <summary>
+		/// Start pressed this frame.
+		/// </summary>
+		public bool isInputStart
+		{
+			get
+			{
+				return Input.GetKeyDown(PAD_START);
+			}
+		}
+		/// <summary>
+		/// L3 pressed this frame.
+		/// </summary>
+		public bool isInputL3
+		{
+			get
+			{
+				return Input.GetKeyDown(PAD_L3);
+			}
+		}
+		/// <summary>
+		/// R3 pressed this frame.
+		/// </summary>
+		public bool isInputR3
+		{
+			get
+			{
+				return Input.GetKeyDown(PAD_R3);
+			}
+		}
+		/// <summary>
+		/// Circle held.
+		/// </summary>
+		public bool isRepeatCircle
+		{
+			get
+			{
+				return Input.GetKey(PAD_CIRCLE);
+			}
+		}
+		/// <summary>
+		/// Cross held.
+		/// </summary>
+		public bool isRepeatCross
+		{
+			get
+			{
+				return Input.GetKey(PAD_CROSS);
+			}
+		}
+		/// <summary>
+		/// Square held.
+		/// </summary>
+		public bool isRepeatSquare
+		{
+			get
+			{
+				return Input.GetKey(PAD_SQUARE);
+			}
+		}
+		/// <summary>
+		/// Triangle held.
+		/// </summary>
+		public bool isRepeatTriangle
+		{
+			get
+			{
+				return Input.GetKey(PAD_TRIANGLE);
+			}
+		}
+		/// <summary>
+		/// L1 held.
+		/// </summary>
+		public bool isRepeatL1
+		{
+			get
+			{
+				return Input.GetKey(PAD_L1);
+			}
+		}
+		/// <summary>
+		/// R1 held.
+		/// </summary>
+		public bool isRepeatR1
+		{
+			get
+			{
+				return Input.GetKey(PAD_R1);
+			}
+		}
+		/// <summary>
+		/// L2 held.
+		/// </summary>
+		public bool isRepeatL2
+		{
+			get
+			{
+				return Input.GetKey(PAD_L2);
+			}
+		}
+		/// <summary>
+		/// R2 held.
+		/// </summary>
+		public bool isRepeatR2
+		{
+			get
+			{
+				return Input.GetKey(PAD_R2);
+			}
+		}
+		/// <summary>
+		/// Start held.
+		/// </summary>
+		public bool isRepeatStart
+		{
+			get
+			{
+				return Input.GetKey(PAD_START);
+			}
+		}
+		/// <summary>
+		/// L3 held.
+		/// </summary>
+		public bool isRepeatL3
+		{
+			get
+			{
+				return Input.GetKey(PAD_L3);
+			}
+		}
+		/// <summary>
+		/// R3 held.
+		/// </summary>
+		public bool isRepeatR3
+		{
+			get
+			{
+				return Input.GetKey(PAD_R3);
+			}
+		}
 
 		/// <summary>
 		/// The left stick across, -1 to 1.

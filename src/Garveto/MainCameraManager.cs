@@ -44,6 +44,9 @@ namespace Garveto
 			set;
 		}
 
+		/// <summary>
+		/// Starts from the defaults.
+		/// </summary>
 		protected override void Awake()
 		{
 			base.Awake();
@@ -126,6 +129,9 @@ namespace Garveto
 			return Quaternion.Euler(0.0f, cameraAngle.y, 0.0f) * new Vector3(stickInput.x, 0.0f, stickInput.y);
 		}
 
+		/// <summary>
+		/// Blends the distance, moves the shake on and places the camera.
+		/// </summary>
 		private void LateUpdate()
 		{
 			float deltaTime = SingletonMonoBehaviour<GameManager>.instance.deltaTime;
@@ -141,6 +147,9 @@ namespace Garveto
 			UpdateCamera();
 		}
 
+		/// <summary>
+		/// Puts the parameters on the main camera and places it behind the target.
+		/// </summary>
 		private void UpdateCamera()
 		{
 			Camera camera = Camera.main;

@@ -166,6 +166,9 @@ namespace Garveto
 			return param == null ? null : param.m_description;
 		}
 
+		/// <summary>
+		/// The text row of the id in the language (Invalid: the current one), or null.
+		/// </summary>
 		private MstUniqueTextData.Param GetUniqueText(string id, Language language)
 		{
 			Language target = language == Language.Invalid ? m_language : language;

@@ -10,6 +10,9 @@ namespace Garveto
 	{
 		private NavMeshAgent m_agent;
 
+		/// <summary>
+		/// Finds the agent, which is added before this controller.
+		/// </summary>
 		private void Awake()
 		{
 			m_agent = GetComponent<NavMeshAgent>();

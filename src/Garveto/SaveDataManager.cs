@@ -25,6 +25,9 @@ namespace Garveto
 		[Serializable]
 		public class SubEvent
 		{
+			/// <summary>
+			/// How far a sub event has gone.
+			/// </summary>
 			public enum State
 			{
 				None,
@@ -81,109 +84,339 @@ namespace Garveto
 		/// <summary>
 		/// Play time in seconds.
 		/// </summary>
-		public long playTime { get; set; }
+		public long playTime
+		{
+			get;
+			set;
+		}
 		/// <summary>
 		/// Game time in game seconds since the day began.
 		/// </summary>
-		public float gameTime { get; set; }
+		public float gameTime
+		{
+			get;
+			set;
+		}
 		/// <summary>
 		/// How far the scenario has gone.
 		/// </summary>
-		public int scenarioProgress { get; set; }
+		public int scenarioProgress
+		{
+			get;
+			set;
+		}
 		/// <summary>
 		/// Whether the party rides its machines.
 		/// </summary>
-		public MachineryState machineryState { get; private set; }
+		public MachineryState machineryState
+		{
+			get;
+			private set;
+		}
 		/// <summary>
 		/// Whether the boost can be used.
 		/// </summary>
-		public bool machineryBoostEnable { get; set; }
+		public bool machineryBoostEnable
+		{
+			get;
+			set;
+		}
 		/// <summary>
 		/// Whether the scan can be used.
 		/// </summary>
-		public bool machineryScanEnable { get; set; }
+		public bool machineryScanEnable
+		{
+			get;
+			set;
+		}
 		/// <summary>
 		/// The machines' energy.
 		/// </summary>
-		public int machineryEnergy { get; set; }
+		public int machineryEnergy
+		{
+			get;
+			set;
+		}
 		/// <summary>
 		/// The machines' most energy.
 		/// </summary>
-		public int machineryEnergyMax { get; set; }
+		public int machineryEnergyMax
+		{
+			get;
+			set;
+		}
 		/// <summary>
 		/// Time left of the boost.
 		/// </summary>
-		public float machineryBoostTime { get; set; }
+		public float machineryBoostTime
+		{
+			get;
+			set;
+		}
 		/// <summary>
 		/// Time left of the scan; -1 for no limit.
 		/// </summary>
-		public float machineryScanTime { get; set; }
+		public float machineryScanTime
+		{
+			get;
+			set;
+		}
 		/// <summary>
 		/// The airship's own name; empty for the default one.
 		/// </summary>
-		public string airshipName { get; set; }
-		/// <summary>Distance walked in the field.</summary>
-		public float fieldMoveDistance { get; set; }
-		/// <summary>Distance toward the next walking HP recovery.</summary>
-		public float recoveryHpMoveDistance { get; set; }
-		/// <summary>Distance toward the next walking MP recovery.</summary>
-		public float recoveryMpMoveDistance { get; set; }
-		/// <summary>Distance toward the next slip damage.</summary>
-		public float debuffSlipMoveDistance { get; set; }
-		/// <summary>Distance moved in battle.</summary>
-		public float battleMoveDistance { get; set; }
-		/// <summary>Experience gained in all.</summary>
-		public int totalExperience { get; set; }
-		/// <summary>Money held.</summary>
-		public int money { get; set; }
-		/// <summary>Money gained in all.</summary>
-		public int totalMoney { get; set; }
-		/// <summary>Battles fought.</summary>
-		public int battleCount { get; set; }
-		/// <summary>Battle actions by people.</summary>
-		public int humanBattleActionCount { get; set; }
-		/// <summary>Battle actions by machines.</summary>
-		public int machineryBattleActionCount { get; set; }
-		/// <summary>Enemies defeated by machines.</summary>
-		public int machineryKillCount { get; set; }
-		/// <summary>Enemies defeated by the summon.</summary>
-		public int setsunaKillCount { get; set; }
-		/// <summary>Most hits in one attack.</summary>
-		public int maxHitCount { get; set; }
-		/// <summary>Most characters in one simultaneous attack.</summary>
-		public int maxSimultaneousAttackCount { get; set; }
-		/// <summary>Most damage in one attack.</summary>
-		public int maxDamage { get; set; }
-		/// <summary>Attacks on a weak point.</summary>
-		public int weakAttackCount { get; set; }
-		/// <summary>Critical hits.</summary>
-		public int criticalCount { get; set; }
-		/// <summary>Attacks avoided.</summary>
-		public int avoidCount { get; set; }
-		/// <summary>Spritnite made.</summary>
-		public int spritniteCreateCount { get; set; }
-		/// <summary>Sublimations.</summary>
-		public int sublimationCount { get; set; }
-		/// <summary>Summons.</summary>
-		public int setsunaSystemCount { get; set; }
-		/// <summary>Counterattacks.</summary>
-		public int counterCount { get; set; }
-		/// <summary>Fish caught.</summary>
-		public int fishingCount { get; set; }
-		/// <summary>Successes at shining points.</summary>
-		public int shiningPointCount { get; set; }
-		/// <summary>Things made with artifacts.</summary>
-		public int artifactCreateCount { get; set; }
-		/// <summary>Uses of the machinery menu.</summary>
-		public int machineryMenuCount { get; set; }
-		/// <summary>Food eaten.</summary>
-		public int foodCount { get; set; }
-		/// <summary>Enemies defeated by scan.</summary>
-		public int scanKillCount { get; set; }
-		/// <summary>Money paid at shops.</summary>
-		public int shopBuyMoney { get; set; }
-		/// <summary>Money received at shops.</summary>
-		public int shopSellMoney { get; set; }
+		public string airshipName
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Distance walked in the field.
+		/// </summary>
+		public float fieldMoveDistance
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Distance toward the next walking HP recovery.
+		/// </summary>
+		public float recoveryHpMoveDistance
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Distance toward the next walking MP recovery.
+		/// </summary>
+		public float recoveryMpMoveDistance
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Distance toward the next slip damage.
+		/// </summary>
+		public float debuffSlipMoveDistance
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Distance moved in battle.
+		/// </summary>
+		public float battleMoveDistance
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Experience gained in all.
+		/// </summary>
+		public int totalExperience
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Money held.
+		/// </summary>
+		public int money
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Money gained in all.
+		/// </summary>
+		public int totalMoney
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Battles fought.
+		/// </summary>
+		public int battleCount
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Battle actions by people.
+		/// </summary>
+		public int humanBattleActionCount
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Battle actions by machines.
+		/// </summary>
+		public int machineryBattleActionCount
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Enemies defeated by machines.
+		/// </summary>
+		public int machineryKillCount
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Enemies defeated by the summon.
+		/// </summary>
+		public int setsunaKillCount
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Most hits in one attack.
+		/// </summary>
+		public int maxHitCount
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Most characters in one simultaneous attack.
+		/// </summary>
+		public int maxSimultaneousAttackCount
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Most damage in one attack.
+		/// </summary>
+		public int maxDamage
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Attacks on a weak point.
+		/// </summary>
+		public int weakAttackCount
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Critical hits.
+		/// </summary>
+		public int criticalCount
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Attacks avoided.
+		/// </summary>
+		public int avoidCount
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Spritnite made.
+		/// </summary>
+		public int spritniteCreateCount
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Sublimations.
+		/// </summary>
+		public int sublimationCount
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Summons.
+		/// </summary>
+		public int setsunaSystemCount
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Counterattacks.
+		/// </summary>
+		public int counterCount
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Fish caught.
+		/// </summary>
+		public int fishingCount
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Successes at shining points.
+		/// </summary>
+		public int shiningPointCount
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Things made with artifacts.
+		/// </summary>
+		public int artifactCreateCount
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Uses of the machinery menu.
+		/// </summary>
+		public int machineryMenuCount
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Food eaten.
+		/// </summary>
+		public int foodCount
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Enemies defeated by scan.
+		/// </summary>
+		public int scanKillCount
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Money paid at shops.
+		/// </summary>
+		public int shopBuyMoney
+		{
+			get;
+			set;
+		}
+		/// <summary>
+		/// Money received at shops.
+		/// </summary>
+		public int shopSellMoney
+		{
+			get;
+			set;
+		}
 
 		/// <summary>
 		/// The playable characters.
@@ -259,6 +492,9 @@ namespace Garveto
 			return subEvent != null && subEvent.m_state == SubEvent.State.Running;
 		}
 
+		/// <summary>
+		/// The sub event of the id, or null.
+		/// </summary>
 		private SubEvent GetSubEvent(string id)
 		{
 			return m_subEventList.Find(subEvent => subEvent.m_id == id);

@@ -44,6 +44,9 @@ namespace Garveto {
             onStart.Call();
         }
 
+        /// <summary>
+        /// Ends a clip that is not looping on the frame after it started.
+        /// </summary>
         private void Update() {
             if (!m_playing || m_isLoop || m_playFrame == Time.frameCount) {
                 return;

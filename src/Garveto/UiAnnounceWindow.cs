@@ -5,6 +5,9 @@ namespace Garveto {
     /// Announces entering an area: shown while its clip plays.
     /// </summary>
     public class UiAnnounceWindow : UiBaseWindow {
+        /// <summary>
+        /// Starts hidden.
+        /// </summary>
         protected override void Awake() {
             base.Awake();
             SetActive(false);

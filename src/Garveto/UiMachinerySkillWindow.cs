@@ -14,19 +14,31 @@ namespace Garveto {
         /// <summary>
         /// The boost button was clicked this frame.
         /// </summary>
-        public bool isBtnBoostClicked { get; private set; }
+        public bool isBtnBoostClicked {
+            get;
+            private set;
+        }
 
         /// <summary>
         /// The scan button was clicked this frame.
         /// </summary>
-        public bool isBtnScanClicked { get; private set; }
+        public bool isBtnScanClicked {
+            get;
+            private set;
+        }
 
+        /// <summary>
+        /// Sets each flag on its button's click.
+        /// </summary>
         protected override void Awake() {
             base.Awake();
             AddClickUiAction(m_btnBoost, ui => isBtnBoostClicked = true);
             AddClickUiAction(m_btnScan, ui => isBtnScanClicked = true);
         }
 
+        /// <summary>
+        /// Clears the flags at the frame's end.
+        /// </summary>
         private void LateUpdate() {
             isBtnBoostClicked = false;
             isBtnScanClicked = false;

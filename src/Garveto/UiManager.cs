@@ -59,6 +59,9 @@ namespace Garveto {
             }
         }
 
+        /// <summary>
+        /// Ready once every window has woken.
+        /// </summary>
         private void Start() {
             m_isInitialized = true;
         }

@@ -20,23 +20,38 @@ namespace Garveto {
         /// <summary>
         /// The action button was clicked this frame.
         /// </summary>
-        public bool isBtnActionClicked { get; private set; }
+        public bool isBtnActionClicked {
+            get;
+            private set;
+        }
 
         /// <summary>
         /// The camp button was clicked this frame.
         /// </summary>
-        public bool isBtnOpenCampClicked { get; private set; }
+        public bool isBtnOpenCampClicked {
+            get;
+            private set;
+        }
 
         /// <summary>
         /// The party chat button was clicked this frame.
         /// </summary>
-        public bool isBtnPartyChatClicked { get; private set; }
+        public bool isBtnPartyChatClicked {
+            get;
+            private set;
+        }
 
         /// <summary>
         /// The machinery skill button was clicked this frame.
         /// </summary>
-        public bool isBtnMachinerySkillClicked { get; private set; }
+        public bool isBtnMachinerySkillClicked {
+            get;
+            private set;
+        }
 
+        /// <summary>
+        /// Sets each flag on its button's click.
+        /// </summary>
         protected override void Awake() {
             base.Awake();
             AddClickUiAction(m_btnAction, ui => isBtnActionClicked = true);
@@ -45,6 +60,9 @@ namespace Garveto {
             AddClickUiAction(m_btnMachinerySkill, ui => isBtnMachinerySkillClicked = true);
         }
 
+        /// <summary>
+        /// Clears the flags at the frame's end.
+        /// </summary>
         private void LateUpdate() {
             isBtnActionClicked = false;
             isBtnOpenCampClicked = false;
