@@ -55,6 +55,64 @@ namespace Garveto.Tests
 		}
 
 		[Fact]
+		public void InputGoesThroughTheKeyConfigAndTheVirtualPad()
+		{
+			FieldScene scene = TestScene.Load();
+			GameManager gm = TestScene.gm;
+			TestScene.Next(KeyCode.JoystickButton2);
+			Assert.True(gm.isInputAction);
+			Assert.False(gm.isInputCamp || gm.isInputPause);
+			TestScene.Next(KeyCode.JoystickButton2);
+			Assert.False(gm.isInputAction);
+			Assert.True(gm.IsRepeatButton(KeyConfig.Circle));
+			TestScene.Next(KeyCode.JoystickButton9);
+			Assert.True(gm.isInputPause && gm.isInputQuickSave && gm.isInputEventForward);
+			TestScene.Next(KeyCode.JoystickButton9);
+			Assert.False(gm.isInputPause);
+			Assert.True(gm.isInputEventForward);
+			TestScene.Next(KeyCode.W);
+			Assert.True(gm.IsInputButton(KeyConfig.KeyW));
+			TestScene.Next(KeyCode.W);
+			Assert.False(gm.IsInputButton(KeyConfig.KeyW));
+			Assert.True(gm.IsRepeatButton(KeyConfig.KeyW));
+
+			InputDeviceManager.KeyMap[] keyMap = TestScene.save.GetConfig().m_keyMap;
+			keyMap[(int)KeyConfig.Circle] = InputDeviceManager.KeyMap.KeyEnter;
+			TestScene.Next(KeyCode.KeypadEnter);
+			Assert.True(gm.isInputAction);
+			keyMap[(int)KeyConfig.Circle] = InputDeviceManager.KeyMap.Invalid;
+			TestScene.Next(KeyCode.JoystickButton2);
+			Assert.False(gm.isInputAction);
+
+			scene.virtualPadButtons[0].Click();
+			scene.virtualPadButtons[1].Click();
+			scene.machinerySkillButtons[1].Click();
+			Assert.True(gm.isInputAction && gm.isInputCamp && gm.isInputScan);
+			Assert.False(gm.isInputPartyChat || gm.isInputMachineryMenu || gm.isInputBoost);
+			TestScene.Next();
+			Assert.False(gm.isInputCamp || gm.isInputScan);
+		}
+
+		[Fact]
+		public void SoftwareResetNeedsATriggerHeldAndOneStickButtonPressedWhileTheOtherIsHeld()
+		{
+			TestScene.Load();
+			GameManager gm = TestScene.gm;
+			TestScene.Next(KeyCode.JoystickButton10, KeyCode.JoystickButton11);
+			Assert.False(gm.isInputSoftwareReset);
+			TestScene.Next(KeyCode.JoystickButton6);
+			TestScene.Next(KeyCode.JoystickButton6, KeyCode.JoystickButton10);
+			Assert.False(gm.isInputSoftwareReset);
+			TestScene.Next(KeyCode.JoystickButton6, KeyCode.JoystickButton10, KeyCode.JoystickButton11);
+			Assert.True(gm.isInputSoftwareReset);
+			TestScene.Next(KeyCode.JoystickButton6, KeyCode.JoystickButton10, KeyCode.JoystickButton11);
+			Assert.False(gm.isInputSoftwareReset);
+			TestScene.Next(R2, KeyCode.JoystickButton11);
+			TestScene.Next(R2, KeyCode.JoystickButton11, KeyCode.JoystickButton10);
+			Assert.True(gm.isInputSoftwareReset);
+		}
+
+		[Fact]
 		public void MachineryStateIncrementsAndDecidesWhoRides()
 		{
 			TestScene.Load();

@@ -28,6 +28,8 @@ namespace Garveto.Tests
 		{
 			FieldScene scene = FieldScene.Load(FieldScene.DEFAULT_SCENE);
 			Assert.False(GameManager.isInitialized);
+			Assert.Equal(Application.platform, TestScene.gm.runtimePlatform);
+			Assert.Same(TestScene.gm.gameObject.GetComponent<ScreenColorController>(), TestScene.gm.screenColorController);
 			TestScene.Frame();
 			Assert.True(GameManager.isInitialized);
 			for(int i=0; i<4; ++i)
@@ -453,6 +455,9 @@ namespace Garveto.Tests
 			Assert.False(gm.IsEnableMinimap());
 			TestScene.Switch("mw_0001_01");
 			Assert.True(gm.IsEnableMinimap());
+			Assert.False(gm.isInputMinimapChange);
+			TestScene.Next(KeyCode.JoystickButton7);
+			Assert.True(gm.isInputMinimapChange);
 			TestScene.Switch("mw_0002_01");
 			Assert.False(gm.IsEnableMinimap());
 		}

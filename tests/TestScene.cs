@@ -29,6 +29,15 @@ namespace Garveto.Tests
 		}
 
 		/// <summary>
+		/// Ends this frame and holds the keys in the next, as its scripts will read them.
+		/// </summary>
+		public static void Next(params KeyCode[] keys)
+		{
+			EngineHost.RunFrame(Program.FRAME_TIME);
+			EngineHost.SetInput(keys);
+		}
+
+		/// <summary>
 		/// Changes the active scene as the game's scene loading does, keeping the objects.
 		/// </summary>
 		public static void Switch(string sceneName)
