@@ -55,6 +55,30 @@ namespace Garveto.Tests
 		}
 
 		[Fact]
+		public void CameraBlendsItsDistanceShakesAndResets()
+		{
+			FieldScene scene = TestScene.Load("ma_0201_01_D");
+			MainCameraManager camera = SingletonMonoBehaviour<MainCameraManager>.instance;
+			Quaternion rotation = Quaternion.Euler(45, 0, 0);
+			camera.SetTraceDistance(10, 1);
+			TestScene.Frame();
+			TestScene.Frame();
+			TestScene.Near(new Vector3(0, 1, 0) - rotation * Vector3.forward * 18, scene.mainCamera.transform.position);
+			TestScene.Frame();
+			TestScene.Frame();
+			TestScene.Near(new Vector3(0, 1, 0) - rotation * Vector3.forward * 10, scene.mainCamera.transform.position);
+			camera.SetAutoShake(1, 0.5f);
+			camera.SetFarClipPlane(500);
+			TestScene.Frame();
+			TestScene.Near(new Vector3(0, 1.5f, 0) - rotation * Vector3.forward * 10, scene.mainCamera.transform.position);
+			Assert.Equal(500, scene.mainCamera.farClipPlane);
+			camera.ResetParameter();
+			TestScene.Frame();
+			Assert.Equal(1000, scene.mainCamera.farClipPlane);
+			TestScene.Near(new Vector3(0, 1, 0) - rotation * Vector3.forward * 26, scene.mainCamera.transform.position);
+		}
+
+		[Fact]
 		public void InputGoesThroughTheKeyConfigAndTheVirtualPad()
 		{
 			FieldScene scene = TestScene.Load();
