@@ -44,7 +44,6 @@ namespace Garveto
 		public void StopAutoMove()
 		{
 			m_agent.isStopped = true;
-			m_agent.ResetPath();
 		}
 
 		/// <summary>

@@ -41,8 +41,6 @@ namespace UnityEngine.AI
 	/// <summary>An agent that moves on the navigation mesh.</summary>
 	public class NavMeshAgent : Behaviour
 	{
-		readonly List<Vector3> m_Path = new List<Vector3>();
-
 		/// <summary>Agent radius.</summary>
 		public float radius { get; set; } = 0.5f;
 		/// <summary>Agent height.</summary>
@@ -53,12 +51,8 @@ namespace UnityEngine.AI
 		public int avoidancePriority { get; set; } = 50;
 		/// <summary>Obstacle avoidance quality.</summary>
 		public ObstacleAvoidanceType obstacleAvoidanceType { get; set; } = ObstacleAvoidanceType.HighQualityObstacleAvoidance;
-		/// <summary>Maximum movement speed.</summary>
-		public float speed { get; set; } = 3.5f;
 		/// <summary>Whether the agent is stopped on its path.</summary>
 		public bool isStopped { get; set; }
-		/// <summary>Clears the agent's current path (this stand-in plans none, so it is usually empty).</summary>
-		public void ResetPath() => m_Path.Clear();
 
 		/// <summary>Moves the agent's transform by the world-space offset when the agent is enabled.</summary>
 		public void Move(Vector3 offset)

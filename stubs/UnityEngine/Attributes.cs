@@ -39,11 +39,5 @@ namespace UnityEngine
 
 		/// <summary>Requires one component type.</summary>
 		public RequireComponent(Type requiredComponent) => m_Types = new[] { requiredComponent };
-		/// <summary>Requires two component types.</summary>
-		public RequireComponent(Type requiredComponent, Type requiredComponent2)
-			=> m_Types = new[] { requiredComponent, requiredComponent2 };
-		/// <summary>Requires three component types.</summary>
-		public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3)
-			=> m_Types = new[] { requiredComponent, requiredComponent2, requiredComponent3 };
 	}
 }

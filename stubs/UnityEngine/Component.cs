@@ -86,13 +86,6 @@ namespace UnityEngine
 		/// <summary>Runs the routine at once up to its first yield; the host steps it each frame after that.</summary>
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			if (routine is null)
-				throw new ArgumentNullException(nameof(routine));
-			if (!m_GameObject.activeInHierarchy)
-			{
-				Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
-				return null;
-			}
 			return SceneRegistry.StartCoroutine(this, routine);
 		}
 	}

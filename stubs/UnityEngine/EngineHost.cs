@@ -70,8 +70,7 @@ namespace UnityEngine
 						continue;
 					component.m_Started = true;
 					startedAny = true;
-					if (Messages.Call(component, "Start") is IEnumerator routine && component is MonoBehaviour behaviour)
-						behaviour.StartCoroutine(routine);
+					Messages.Call(component, "Start");
 				}
 			}
 		}

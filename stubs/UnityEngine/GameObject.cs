@@ -66,20 +66,11 @@ namespace UnityEngine
 		/// <summary>Adds a component of the given type, with its required components first.</summary>
 		public Component AddComponent(Type componentType)
 		{
-			if (componentType is null)
-				throw new ArgumentNullException(nameof(componentType));
-			if (!typeof(Component).IsAssignableFrom(componentType) || componentType.IsAbstract)
-				throw new ArgumentException("Cannot add a component of type " + componentType.FullName);
 			if (typeof(Transform).IsAssignableFrom(componentType))
 			{
 				if (componentType == typeof(RectTransform) && !(m_Transform is RectTransform))
 					AttachTransform(new RectTransform());
 				return componentType.IsInstanceOfType(m_Transform) ? m_Transform : null;
-			}
-			if (componentType.IsDefined(typeof(DisallowMultipleComponent), true) && FindComponent(componentType) is not null)
-			{
-				Debug.LogError("Can't add component '" + componentType.Name + "' to " + name + " because such a component is already added to the game object!");
-				return null;
 			}
 			foreach (RequireComponent require in componentType.GetCustomAttributes(typeof(RequireComponent), true))
 			{

@@ -172,8 +172,6 @@ namespace UnityEngine
 					RemoveByReference(parent.m_Children, go.m_Transform);
 				MarkDestroyed(go);
 			}
-			else if (obj is Transform)
-				Debug.LogError("Can't destroy the Transform component of '" + obj.name + "'. Destroy the GameObject instead.");
 			else if (obj is Component component)
 			{
 				RemoveByReference(component.m_GameObject.m_Components, component);

@@ -89,14 +89,6 @@ namespace UnityEngine
 				newParent = null;
 			if (ReferenceEquals(newParent, m_Parent))
 				return;
-			for (Transform t = newParent; t is not null; t = t.m_Parent)
-			{
-				if (ReferenceEquals(t, this))
-				{
-					Debug.LogError("Cannot make '" + name + "' a child of itself or of one of its children.");
-					return;
-				}
-			}
 			Vector3 worldPosition = position;
 			Quaternion worldRotation = rotation;
 			Vector3 worldScale = lossyScale;
