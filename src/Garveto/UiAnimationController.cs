@@ -4,11 +4,9 @@ using UnityEngine;
 namespace Garveto {
     /// <summary>
     /// Plays a window's clips. The clips are art that does not ship: each is a blank placeholder of
-    /// no length, so a clip ends on the frame after it starts, unless it loops.
+    /// no length, so a clip ends on the frame after it starts.
     /// </summary>
     public class UiAnimationController : BaseMonoBehaviour {
-        private string m_clipName;
-        private bool m_isLoop;
         private bool m_playing;
         private int m_playFrame;
         private Action m_onEnd;
@@ -23,21 +21,11 @@ namespace Garveto {
         }
 
         /// <summary>
-        /// The clip playing or played last.
-        /// </summary>
-        public string clipName {
-            get {
-                return m_clipName;
-            }
-        }
-
-        /// <summary>
-        /// Plays a clip: onStart now, onEnd when it ends. Time, speed, blend and the clip's events
-        /// have nothing to act on in a clip of no length.
+        /// Plays a clip: onStart now, onEnd when it ends. The clip's name, loop, time, speed, blend
+        /// and events have nothing to act on in a clip of no length; they stay in the form the
+        /// tutorial window calls.
         /// </summary>
         public void Play(string clipName, bool isLoop, float startTime, float speed, float blendTime, Action onStart, Action onEnd, Action<string> onEvent) {
-            m_clipName = clipName;
-            m_isLoop = isLoop;
             m_onEnd = onEnd;
             m_playing = true;
             m_playFrame = Time.frameCount;
@@ -45,10 +33,10 @@ namespace Garveto {
         }
 
         /// <summary>
-        /// Ends a clip that is not looping on the frame after it started.
+        /// Ends a clip on the frame after it started.
         /// </summary>
         private void Update() {
-            if (!m_playing || m_isLoop || m_playFrame == Time.frameCount) {
+            if (!m_playing || m_playFrame == Time.frameCount) {
                 return;
             }
             m_playing = false;

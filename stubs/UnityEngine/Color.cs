@@ -85,8 +85,6 @@ namespace UnityEngine
 		public Vector3 center { get => m_Center; set => m_Center = value; }
 		/// <summary>The full size of the box.</summary>
 		public Vector3 size { get => m_Extents * 2f; set => m_Extents = value * 0.5f; }
-		/// <summary>Half the size of the box.</summary>
-		public Vector3 extents { get => m_Extents; set => m_Extents = value; }
 		/// <summary>The minimal corner.</summary>
 		public Vector3 min => m_Center - m_Extents;
 		/// <summary>The maximal corner.</summary>

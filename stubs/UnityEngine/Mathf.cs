@@ -24,12 +24,8 @@ namespace UnityEngine
 		public static float Max(float a, float b) => a > b ? a : b;
 		/// <summary>The smaller of two values.</summary>
 		public static float Min(float a, float b) => a < b ? a : b;
-		/// <summary>Absolute value.</summary>
-		public static float Abs(float f) => MathF.Abs(f);
 		/// <summary>Sine of an angle in radians.</summary>
 		public static float Sin(float f) => MathF.Sin(f);
-		/// <summary>Cosine of an angle in radians.</summary>
-		public static float Cos(float f) => MathF.Cos(f);
 		/// <summary>Linear interpolation, t clamped to 0..1.</summary>
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 	}

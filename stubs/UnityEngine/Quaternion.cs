@@ -64,44 +64,6 @@ namespace UnityEngine
 				v.z + q.w * tz + (q.x * ty - q.y * tx));
 		}
 
-		/// <summary>The rotation as Euler angles in degrees, each in 0..360.</summary>
-		public Vector3 eulerAngles
-		{
-			get
-			{
-				float m02 = 2f * (x * z + w * y);
-				float m22 = 1f - 2f * (x * x + y * y);
-				float m12 = 2f * (y * z - w * x);
-				float m10 = 2f * (x * y + w * z);
-				float m11 = 1f - 2f * (x * x + z * z);
-				float sinX = Math.Clamp(-m12, -1f, 1f);
-				float ex = MathF.Asin(sinX);
-				float ey;
-				float ez;
-				if (MathF.Abs(sinX) < 0.99999f)
-				{
-					ey = MathF.Atan2(m02, m22);
-					ez = MathF.Atan2(m10, m11);
-				}
-				else
-				{
-					float m00 = 1f - 2f * (y * y + z * z);
-					float m20 = 2f * (x * z - w * y);
-					ey = MathF.Atan2(-m20, m00);
-					ez = 0f;
-				}
-				return new Vector3(ToDegrees360(ex), ToDegrees360(ey), ToDegrees360(ez));
-			}
-		}
-
-		static float ToDegrees360(float radians)
-		{
-			float degrees = radians / Mathf.Deg2Rad % 360f;
-			if (degrees < 0f)
-				degrees += 360f;
-			return degrees >= 360f || degrees == 0f ? 0f : degrees;
-		}
-
 		internal static Quaternion Inverse(Quaternion q)
 		{
 			float norm = q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w;

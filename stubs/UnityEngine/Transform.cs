@@ -12,9 +12,6 @@ namespace UnityEngine
 		internal Transform m_Parent;
 		internal List<Transform> m_Children = new List<Transform>();
 
-		/// <summary>Position relative to the parent.</summary>
-		public Vector3 localPosition { get => m_LocalPosition; set => m_LocalPosition = value; }
-
 		/// <summary>World-space position.</summary>
 		public Vector3 position
 		{
@@ -32,8 +29,6 @@ namespace UnityEngine
 			set => m_LocalRotation = m_Parent is null ? value : Quaternion.Inverse(m_Parent.rotation) * value;
 		}
 
-		/// <summary>World-space rotation as Euler angles in degrees.</summary>
-		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 		/// <summary>Scale relative to the parent.</summary>
 		public Vector3 localScale { get => m_LocalScale; set => m_LocalScale = value; }
 		/// <summary>Approximate world-space scale (the product of the scales up the hierarchy).</summary>

@@ -82,16 +82,8 @@ namespace UnityEngine
 		public static Vector3 one => new Vector3(1f, 1f, 1f);
 		/// <summary>(0, 0, 1).</summary>
 		public static Vector3 forward => new Vector3(0f, 0f, 1f);
-		/// <summary>(0, 0, -1).</summary>
-		public static Vector3 back => new Vector3(0f, 0f, -1f);
-		/// <summary>(0, 1, 0).</summary>
-		public static Vector3 up => new Vector3(0f, 1f, 0f);
 		/// <summary>(0, -1, 0).</summary>
 		public static Vector3 down => new Vector3(0f, -1f, 0f);
-		/// <summary>(1, 0, 0).</summary>
-		public static Vector3 right => new Vector3(1f, 0f, 0f);
-		/// <summary>(-1, 0, 0).</summary>
-		public static Vector3 left => new Vector3(-1f, 0f, 0f);
 		/// <summary>The length of the vector.</summary>
 		public float magnitude => MathF.Sqrt(sqrMagnitude);
 		/// <summary>The squared length of the vector.</summary>
