@@ -258,23 +258,30 @@ namespace Garveto.Tests
 		[Fact]
 		public void NotifyTellsTheManagersWhatTheyHold()
 		{
-			TestScene.Load();
+			FieldScene scene = TestScene.Load();
 			FieldCharacter member = TestScene.Character(new PlayerParameter { m_characterId = "CP_0001" }, SingletonMonoBehaviour<FieldPartyManager>.instance.characterList);
 			FieldCharacter npc = TestScene.Character(new CharacterParameter { m_characterId = "NPC_0001" }, SingletonMonoBehaviour<FieldNpcManager>.instance.characterList);
 			FieldCharacter airship = TestScene.Character(new CharacterParameter { m_characterId = "ASP_0001" });
 			SingletonMonoBehaviour<FieldGimmickManager>.instance.airShip = airship;
-			SingletonMonoBehaviour<EventManager>.instance.timeLimitParam = new EventManager.LimitParam { m_value = 1 };
+			EventManager.LimitParam timeLimit = new EventManager.LimitParam { m_value = 1 };
+			SingletonMonoBehaviour<EventManager>.instance.timeLimitParam = timeLimit;
+			scene.virtualPadButtons[0].Click();
 			TestScene.gm.Notify(Notification.EventStart);
 			Assert.True(member.isEvent && npc.isEvent && airship.isEvent);
 			Assert.False(SingletonMonoBehaviour<UiManager>.instance.uiVirtualPad.showing);
 			for(int i=0; i<8; ++i)
 			{
 				TestScene.Frame();
+				Assert.False(TestScene.gm.isInputAction);
 			}
 			Assert.False(TestScene.gm.IsGameOver());
 			TestScene.gm.Notify(Notification.EventEnd);
 			Assert.False(member.isEvent);
 			Assert.True(SingletonMonoBehaviour<UiManager>.instance.uiVirtualPad.showing);
+			TestScene.gm.timeScale = 0.0f;
+			TestScene.Frame();
+			Assert.Equal(1.0f, timeLimit.m_value);
+			TestScene.gm.timeScale = 1.0f;
 			for(int i=0; i<4; ++i)
 			{
 				TestScene.Frame();

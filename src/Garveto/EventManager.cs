@@ -76,7 +76,7 @@ namespace Garveto
 			{
 				return;
 			}
-			timeLimitParam.m_value = Mathf.Max(0.0f, timeLimitParam.m_value - SingletonMonoBehaviour<GameManager>.instance.deltaTime);
+			timeLimitParam.m_value = Mathf.Max(0.0f, timeLimitParam.m_value - Time.deltaTime);
 		}
 	}
 }

@@ -69,5 +69,12 @@ namespace Garveto {
             isBtnPartyChatClicked = false;
             isBtnMachinerySkillClicked = false;
         }
+
+        /// <summary>
+        /// Clears the flags when the pad is hidden, as a hidden pad gets no LateUpdate.
+        /// </summary>
+        private void OnDisable() {
+            LateUpdate();
+        }
     }
 }

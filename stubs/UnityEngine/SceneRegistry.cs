@@ -139,8 +139,13 @@ namespace UnityEngine
 
 		static void Deactivate(GameObject go)
 		{
-			foreach (Component component in go.m_Components)
+			foreach (Component component in go.m_Components.ToArray())
+			{
+				if (!component.m_Live)
+					continue;
 				component.m_Live = false;
+				Messages.Call(component, "OnDisable");
+			}
 			foreach (Transform child in go.m_Transform.m_Children)
 				Deactivate(child.m_GameObject);
 		}
