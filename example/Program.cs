@@ -25,9 +25,10 @@ namespace Garveto.Example
 		{
 			string sceneName = FieldScene.DEFAULT_SCENE;
 			string tutorialId = null;
-			for(int i=0; i+1<args.Length; i+=2)
+			for(int i=0; i<args.Length; i+=2)
 			{
-				switch(args[i])
+				// An option without its value is as wrong as an unknown one.
+				switch(i + 1 < args.Length ? args[i] : null)
 				{
 					case "--scene": sceneName = args[i + 1]; break;
 					case "--tutorial": tutorialId = args[i + 1]; break;
@@ -49,7 +50,18 @@ namespace Garveto.Example
 			string input;
 			while((input = Console.In.ReadLine()) != null)
 			{
-				Console.WriteLine(RunFrame(scene, ++frame, input));
+				List<KeyCode> keys = new List<KeyCode>();
+				foreach(string name in input.Split(new char[] { ' ', '\t', ',' }, StringSplitOptions.RemoveEmptyEntries))
+				{
+					KeyCode key;
+					if(Enum.TryParse<KeyCode>(name, true, out key) == false)
+					{
+						Console.Error.WriteLine("unknown key: " + name);
+						return 2;
+					}
+					keys.Add(key);
+				}
+				Console.WriteLine(RunFrame(scene, ++frame, keys));
 			}
 			return 0;
 		}
@@ -73,15 +85,10 @@ namespace Garveto.Example
 		}
 
 		/// <summary>
-		/// Runs one frame with the keys the line names held, and tells the state after it.
+		/// Runs one frame with the keys held, and tells the state after it.
 		/// </summary>
-		public static string RunFrame(FieldScene scene, int frame, string input)
+		public static string RunFrame(FieldScene scene, int frame, List<KeyCode> keys)
 		{
-			List<KeyCode> keys = new List<KeyCode>();
-			foreach(string name in input.Split(new char[] { ' ', '\t', ',' }, StringSplitOptions.RemoveEmptyEntries))
-			{
-				keys.Add(Enum.Parse<KeyCode>(name, true));
-			}
 			EngineHost.SetInput(keys);
 			EngineHost.RunFrame(FRAME_TIME);
 			GameManager gameManager = scene.gameManager;

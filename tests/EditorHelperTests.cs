@@ -15,15 +15,23 @@ namespace Garveto.Tests
 		public void StartBuildsTheSceneAndRunsAFramePerLine()
 		{
 			StringWriter output = new StringWriter();
+			StringWriter error = new StringWriter();
 			Console.SetOut(output);
+			Console.SetError(error);
 			Console.SetIn(new StringReader("UpArrow\n\nJoystickButton2\n"));
 			try
 			{
 				Assert.Equal(0, Program.Main(new[] { "--tutorial", "TU_0001" }));
+				Assert.Equal(2, Program.Main(new[] { "--tutorial" }));
+				Assert.StartsWith("usage:", error.ToString());
+				Console.SetIn(new StringReader("UpArrow\nNoSuchKey\n"));
+				Assert.Equal(2, Program.Main(new string[0]));
+				Assert.EndsWith("unknown key: NoSuchKey" + Environment.NewLine, error.ToString());
 			}
 			finally
 			{
 				Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+				Console.SetError(new StreamWriter(Console.OpenStandardError()) { AutoFlush = true });
 			}
 			string[] lines = output.ToString().Split('\n');
 			Assert.Contains("jump links: 10 points", lines);

@@ -119,6 +119,8 @@ namespace Garveto.Tests
 		{
 			FieldScene scene = TestScene.Load();
 			UiSelectableController button = scene.virtualPadButtons[0];
+			Assert.Same(button.transform, button.rectTransform);
+			Assert.Same(scene.tutorialWindow.transform, scene.tutorialWindow.rectTransform);
 			Canvas canvas = button.rootCanvas;
 			Assert.Equal("Canvas", canvas.name);
 			Assert.Same(canvas.GetComponent<CanvasScaler>(), button.rootCanvasScaler);
