@@ -168,7 +168,7 @@ namespace Garveto.Tests
 			TestScene.save.SetEventValue(2014, 1);
 			Assert.True(gm.IsEnableMachineryMenuBoost());
 			Assert.False(gm.IsEnableMachineryMenuScan());
-			TestScene.BuildArtifact("LP_0001", "AF_0001");
+			TestScene.save.SetLostPointArtifact("LP_0001", "AF_0001");
 			Assert.True(gm.IsEnableMachineryMenuScan());
 			FieldScene.Set(SingletonMonoBehaviour<FieldGimmickManager>.instance, "m_machineryCondition", ExcelDefine.MachineryCondition.MachineryOnly);
 			Assert.False(gm.IsEnableMachinerySwitch());

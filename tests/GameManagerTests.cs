@@ -48,12 +48,16 @@ namespace Garveto.Tests
 			TestScene.Near(scene.mainCamera.transform.position, SingletonMonoBehaviour<SoundManager>.instance.listenerPosition);
 
 			Assert.False(TestScene.gm.weaponSpecialEffectEnable);
-			TestScene.BuildArtifact("LP_0003", "AF_0003");
+			TestScene.save.SetLostPointArtifact("LP_0003", "AF_0003");
 			Assert.False(TestScene.gm.weaponSpecialEffectEnable);
 			TestScene.Frame();
 			Assert.True(TestScene.gm.weaponSpecialEffectEnable);
 			Assert.False(TestScene.gm.guardSpecialEffectEnable);
 			Assert.False(TestScene.gm.moveSpeedUpEnable);
+			TestScene.save.SetLostPointArtifact("LP_0001", "AF_0004");
+			TestScene.save.SetLostPointArtifact("LP_0002", "AF_0005");
+			TestScene.Frame();
+			Assert.True(TestScene.gm.guardSpecialEffectEnable && TestScene.gm.moveSpeedUpEnable);
 
 			SingletonMonoBehaviour<PlacementManager>.instance.npcCreatingCount = 2;
 			SingletonMonoBehaviour<GenerateSystemManager>.instance.creatingCount = 1;
@@ -95,9 +99,12 @@ namespace Garveto.Tests
 			TestScene.save.SetEventValue(2000, 1);
 			gm.ForwardGameTime();
 			Assert.Equal(230.25f, TestScene.save.gameTime);
-			TestScene.save.gameTime = 300.0f;
-			Assert.Equal(1.0f, gm.GetGameTimeNormal());
+			TestScene.save.SetEventValue(2000, 0);
+			TestScene.save.gameTime = 239.75f;
+			gm.ForwardGameTime();
+			Assert.Equal(0.0f, gm.GetGameTimeNormal());
 			Assert.Equal(WTimeZone.Noon, gm.GetWTimeZone());
+			Assert.Equal(new TimeSpan(8, 0, 0), Clock());
 		}
 
 		[Fact]
@@ -209,9 +216,9 @@ namespace Garveto.Tests
 			TestScene.save.scenarioProgress = 150000;
 			TestScene.save.SetEventValue(2021, 1);
 			TestScene.save.SetEventValue(2022, 1);
-			TestScene.BuildArtifact("LP_0001", "AF_0001");
-			TestScene.SaveList<SaveDataManager.SubEvent>("m_subEventList")[0].m_state = SaveDataManager.SubEvent.State.Clear;
-			TestScene.SaveList<SaveDataManager.ShopItem>("m_shopItemList").Add(new SaveDataManager.ShopItem { m_itemId = "IC_0009", m_limitedShopIdList = { "SH_0001" } });
+			TestScene.save.SetLostPointArtifact("LP_0001", "AF_0001");
+			TestScene.save.SetSubEventState("SE_0001", SaveDataManager.SubEvent.State.Clear);
+			TestScene.save.SetShopItemLimited("IC_0009", "SH_0001");
 			Assert.Equal(new[] { "IC_0001", "IC_0002", "IC_0004", "IC_0005", "IC_0006", "IC_0007" }, Lineup());
 		}
 
@@ -241,10 +248,10 @@ namespace Garveto.Tests
 		{
 			TestScene.Load();
 			GameManager gm = TestScene.gm;
-			TestScene.BuildArtifact("LP_0001", "AF_0001");
-			TestScene.BuildArtifact("LP_0002", "AF_0002");
-			TestScene.BuildArtifact("LP_0003", "AF_0003");
-			TestScene.BuildArtifact("LP_9999", "AF_0001");
+			TestScene.save.SetLostPointArtifact("LP_0001", "AF_0001");
+			TestScene.save.SetLostPointArtifact("LP_0002", "AF_0002");
+			TestScene.save.SetLostPointArtifact("LP_0003", "AF_0003");
+			TestScene.save.SetLostPointArtifact("LP_9999", "AF_0001");
 			Assert.Empty(gm.GetFloorPassiveIdList());
 			Assert.Equal(0, gm.GetArtifactBuildNum("AF_0002"));
 			gm.SetActiveFloorData("ma_0101_01_D");
@@ -306,7 +313,7 @@ namespace Garveto.Tests
 			{
 				TestScene.save.SetEventValue(id, 1);
 			}
-			TestScene.BuildArtifact("LP_0001", "AF_0001");
+			TestScene.save.SetLostPointArtifact("LP_0001", "AF_0001");
 			Assert.False(gm.IsEnableShip() || gm.IsEnableAirshipCall() || gm.IsEnableAirshipMoon());
 			Assert.Equal("Airship", gm.GetAirshipName());
 			gm.SetAirshipName("Dawn");
@@ -318,6 +325,8 @@ namespace Garveto.Tests
 			Assert.True(gm.IsEnableShip() && gm.IsEnableAirshipMoon());
 			SingletonMonoBehaviour<FieldGimmickManager>.instance.airShip = TestScene.Character(new CharacterParameter());
 			Assert.False(gm.IsEnableAirshipCall());
+			TestScene.save.SetLostPointArtifact("LP_0002", "AF_0006");
+			Assert.True(gm.IsEnableAirshipCall());
 			TestScene.save.SetEventValue(2004, 0);
 			TestScene.save.SetEventValue(2001, 0);
 			Assert.False(gm.IsEnableShip() || gm.IsEnableAirshipMoon());
@@ -420,6 +429,9 @@ namespace Garveto.Tests
 			Assert.True(gm.IsOriginalCommandUsed("OC_0001"));
 			Assert.True(achievements.IsOpened("ACH_ORIGINAL_COMMAND"));
 			Assert.Equal(0.0f, gm.GetItemBoxCollectionRate());
+			TestScene.save.SetItemBoxOpen("IB_0001");
+			TestScene.save.SetItemBoxOpen("IB_0001");
+			Assert.Equal(0.5f, gm.GetItemBoxCollectionRate());
 		}
 
 		[Fact]
@@ -451,7 +463,7 @@ namespace Garveto.Tests
 			TestScene.Load();
 			GameManager gm = TestScene.gm;
 			Assert.True(gm.IsEnableLostRelease());
-			TestScene.BuildArtifact("LP_0002", "AF_0002");
+			TestScene.save.SetLostPointArtifact("LP_0002", "AF_0002");
 			Assert.False(gm.IsEnableMinimap());
 			TestScene.Switch("mw_0001_01");
 			Assert.True(gm.IsEnableMinimap());

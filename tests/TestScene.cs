@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using Garveto;
 using Garveto.Example;
 using UnityEngine;
@@ -11,7 +10,7 @@ using Xunit;
 namespace Garveto.Tests
 {
 	/// <summary>
-	/// Builds the example's scene and runs frames; seeds save state that absent game code writes.
+	/// Builds the example's scene and runs frames.
 	/// </summary>
 	public static class TestScene
 	{
@@ -59,19 +58,6 @@ namespace Garveto.Tests
 		public static SaveDataManager save
 		{
 			get { return SingletonMonoBehaviour<SaveDataManager>.instance; }
-		}
-
-		/// <summary>
-		/// An artifact built on a lost point, as the generate system records it.
-		/// </summary>
-		public static void BuildArtifact(string placementId, string artifactId)
-		{
-			SaveList<SaveDataManager.LostPoint>("m_lostPointList").Add(new SaveDataManager.LostPoint { m_placementId = placementId, m_artifactId = artifactId });
-		}
-
-		public static List<T> SaveList<T>(string field)
-		{
-			return (List<T>)typeof(SaveDataManager).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(save);
 		}
 
 		/// <summary>

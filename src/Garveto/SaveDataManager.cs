@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace Garveto
@@ -80,6 +81,7 @@ namespace Garveto
 		private HashSet<string> m_itemBoxSet = new HashSet<string>();
 		private string m_foodItemId = String.Empty;
 		private int m_foodEffectCount;
+		private float m_gameTime;
 
 		/// <summary>
 		/// Play time in seconds.
@@ -90,12 +92,18 @@ namespace Garveto
 			set;
 		}
 		/// <summary>
-		/// Game time in game seconds since the day began.
+		/// Game time in game seconds since the day began; time past the day's end runs on into the next day.
 		/// </summary>
 		public float gameTime
 		{
-			get;
-			set;
+			get
+			{
+				return m_gameTime;
+			}
+			set
+			{
+				m_gameTime = value % Common.GAMETIME_SECOND.Sum();
+			}
 		}
 		/// <summary>
 		/// How far the scenario has gone.
@@ -493,6 +501,18 @@ namespace Garveto
 		}
 
 		/// <summary>
+		/// Sets how far the sub event has gone; an id that names no sub event is passed over.
+		/// </summary>
+		public void SetSubEventState(string id, SubEvent.State state)
+		{
+			SubEvent subEvent = GetSubEvent(id);
+			if(subEvent != null)
+			{
+				subEvent.m_state = state;
+			}
+		}
+
+		/// <summary>
 		/// The sub event of the id, or null.
 		/// </summary>
 		private SubEvent GetSubEvent(string id)
@@ -517,11 +537,42 @@ namespace Garveto
 		}
 
 		/// <summary>
+		/// Records the artifact built on the lost point, in place of any built there before.
+		/// </summary>
+		public void SetLostPointArtifact(string placementId, string artifactId)
+		{
+			LostPoint lostPoint = m_lostPointList.Find(point => point.m_placementId == placementId);
+			if(lostPoint == null)
+			{
+				lostPoint = new LostPoint { m_placementId = placementId };
+				m_lostPointList.Add(lostPoint);
+			}
+			lostPoint.m_artifactId = artifactId;
+		}
+
+		/// <summary>
 		/// The record of a shop item, or null when it has none.
 		/// </summary>
 		public ShopItem GetShopItem(string itemId)
 		{
 			return m_shopItemList.Find(shopItem => shopItem.m_itemId == itemId);
+		}
+
+		/// <summary>
+		/// Records that the shop has sold out its limited stock of the item.
+		/// </summary>
+		public void SetShopItemLimited(string itemId, string shopId)
+		{
+			ShopItem shopItem = GetShopItem(itemId);
+			if(shopItem == null)
+			{
+				shopItem = new ShopItem { m_itemId = itemId };
+				m_shopItemList.Add(shopItem);
+			}
+			if(shopItem.IsLimited(shopId) == false)
+			{
+				shopItem.m_limitedShopIdList.Add(shopId);
+			}
 		}
 
 		/// <summary>
@@ -628,6 +679,14 @@ namespace Garveto
 		public int GetItemBoxCollectionCount()
 		{
 			return m_itemBoxSet.Count;
+		}
+
+		/// <summary>
+		/// Records that the item box is opened; a box counts once.
+		/// </summary>
+		public void SetItemBoxOpen(string id)
+		{
+			m_itemBoxSet.Add(id);
 		}
 
 		/// <summary>
