@@ -9,6 +9,11 @@ using UnityEngine.AI;
 [RequireComponent(typeof(MeshRenderer))]
 [RequireComponent(typeof(MeshCollider))]
 public class NavMeshDrawer : MonoBehaviour {
+	/// <summary>
+	/// The mesh that the last Draw made; the next Draw destroys it.
+	/// </summary>
+	private Mesh m_mesh;
+
 	void Start () {
 		this.Draw();
 	}
@@ -22,7 +27,11 @@ public class NavMeshDrawer : MonoBehaviour {
 		// mesh changes.
 		var meshData = NavMesh.CalculateTriangulation();
 
+		if (m_mesh != null) {
+			DestroyImmediate(m_mesh);
+		}
 		var mesh = new Mesh();
+		m_mesh = mesh;
 
 		mesh.vertices = meshData.vertices;
 		mesh.triangles = meshData.indices;
