@@ -42,95 +42,91 @@ namespace Garveto
 		{
 			if (!this.CacheStructure())
 			{
-				global::UnityEngine.Debug.LogError("ジャンプポイントの構成が正しくありません。\n" + base.name);
+				Debug.LogError("ジャンプポイントの構成が正しくありません。\n" + base.name);
 				return;
 			}
-			float num = (pointStartA - pointStartB).magnitude;
-			float num2 = (pointEndA - pointEndB).magnitude;
+			float startLength = (pointStartA - pointStartB).magnitude;
+			float endLength = (pointEndA - pointEndB).magnitude;
 			// The longer ledge sets how many links there are, so both sides get the same number of
 			// points.
-			float num3 = (num <= num2) ? num2 : num;
+			float maxLength = (startLength <= endLength) ? endLength : startLength;
 			// Splits at most 0.6 apart; a 2.0 ledge gives ceil(3.33) = 4 intervals, 5 points per
 			// side.
-			float num4 = Mathf.Ceil(num3 / 0.6f);
+			float intervalCount = Mathf.Ceil(maxLength / linkSize);
 			// Both lists are filled in the same order (A, B, then the middle points from A to B),
 			// so index i on one side pairs with index i on the other.
-			List<global::UnityEngine.GameObject> list = this.CreatePoints(this.pointStartA, this.pointStartB, "linkStart", num, num4);
-			List<global::UnityEngine.GameObject> list2 = this.CreatePoints(this.pointEndA, this.pointEndB, "linkEnd", num2, num4);
-			for (int i = 0; i < list.Count; i++)
+			List<GameObject> startPoints = this.CreatePoints(this.pointStartA, this.pointStartB, nameLinkStart, startLength, intervalCount);
+			List<GameObject> endPoints = this.CreatePoints(this.pointEndA, this.pointEndB, nameLinkEnd, endLength, intervalCount);
+			for (int i = 0; i < startPoints.Count; i++)
 			{
-				OffMeshLink offMeshLink = list[i].AddComponent<OffMeshLink>();
+				OffMeshLink offMeshLink = startPoints[i].AddComponent<OffMeshLink>();
 				// One way only: agents can jump from the start ledge to the end ledge but not
 				// back.
 				offMeshLink.biDirectional = false;
 				offMeshLink.area = areaIndex;
-				offMeshLink.startTransform = list[i].transform;
-				offMeshLink.endTransform = list2[i].transform;
+				offMeshLink.startTransform = startPoints[i].transform;
+				offMeshLink.endTransform = endPoints[i].transform;
 			}
 		}
 
-		private List<global::UnityEngine.GameObject> CreatePoints(Vector3 pointA, Vector3 pointB, string pointName, float maxDistance, float intervalCount)
+		private List<GameObject> CreatePoints(Vector3 pointA, Vector3 pointB, string pointName, float maxDistance, float intervalCount)
 		{
-			List<global::UnityEngine.GameObject> list = new List<global::UnityEngine.GameObject>();
-			global::UnityEngine.GameObject gameObject = new global::UnityEngine.GameObject(pointName);
-			global::UnityEngine.GameObject gameObject2 = new global::UnityEngine.GameObject(pointName);
-			gameObject.transform.position = pointA;
-			gameObject2.transform.position = pointB;
-			list.Add(gameObject);
-			list.Add(gameObject2);
-			float num = maxDistance / intervalCount;
+			List<GameObject> points = new List<GameObject>();
+			GameObject pointObjectA = new GameObject(pointName);
+			GameObject pointObjectB = new GameObject(pointName);
+			pointObjectA.transform.position = pointA;
+			pointObjectB.transform.position = pointB;
+			points.Add(pointObjectA);
+			points.Add(pointObjectB);
+			float interval = maxDistance / intervalCount;
 			// Adds the points between A and B; the two ends were added first, so list order is not
 			// the order along the ledge.
 			for (int i = 1; i < intervalCount; i++)
 			{
-				// num * i / maxDistance works out to i / intervalCount, a fraction between 0 and
+				// interval * i / maxDistance works out to i / intervalCount, a fraction between 0 and
 				// 1.
-				Vector3 position = global::UnityEngine.Vector3.Lerp(pointA, pointB, num * (float)i / maxDistance);
-				global::UnityEngine.GameObject gameObject3 = new global::UnityEngine.GameObject(pointName);
-				gameObject3.transform.position = position;
-				list.Add(gameObject3);
+				Vector3 position = Vector3.Lerp(pointA, pointB, interval * i / maxDistance);
+				GameObject middlePoint = new GameObject(pointName);
+				middlePoint.transform.position = position;
+				points.Add(middlePoint);
 			}
-			using (List<global::UnityEngine.GameObject>.Enumerator enumerator = list.GetEnumerator())
+			foreach (GameObject point in points)
 			{
-				while (enumerator.MoveNext())
-				{
-					global::UnityEngine.GameObject current = enumerator.Current;
-					current.transform.parent = this.linkRoot;
-				}
+				point.transform.parent = this.linkRoot;
 			}
-			return list;
+			return points;
 		}
 
 		private bool CacheStructure()
 		{
 			// Drops links from any earlier build so rebuilding does not stack duplicates; it runs
 			// before the child count check, which it would otherwise break.
-			Transform transform = base.transform.FindChild("links");
-			if (transform)
+			Transform oldLinkRoot = base.transform.FindChild(nameLinkRoot);
+			if (oldLinkRoot)
 			{
-				global::UnityEngine.Object.DestroyImmediate(transform.gameObject);
+				DestroyImmediate(oldLinkRoot.gameObject);
 			}
 			if (base.transform.childCount != 2)
 			{
 				return false;
 			}
-			Transform child = base.transform.GetChild(0);
-			if (child.childCount != 2)
+			Transform startLedge = base.transform.GetChild(0);
+			if (startLedge.childCount != 2)
 			{
 				return false;
 			}
-			Transform child2 = base.transform.GetChild(1);
-			if (child2.childCount != 2)
+			Transform endLedge = base.transform.GetChild(1);
+			if (endLedge.childCount != 2)
 			{
 				return false;
 			}
-			this.pointStartA = child.GetChild(0).position;
-			this.pointStartB = child.GetChild(1).position;
-			this.pointEndA = child2.GetChild(0).position;
-			this.pointEndB = child2.GetChild(1).position;
+			this.pointStartA = startLedge.GetChild(0).position;
+			this.pointStartB = startLedge.GetChild(1).position;
+			this.pointEndA = endLedge.GetChild(0).position;
+			this.pointEndB = endLedge.GetChild(1).position;
 			// Created after the checks pass, so a failed build leaves no empty "links" object
 			// behind.
-			this.linkRoot = new global::UnityEngine.GameObject("links").transform;
+			this.linkRoot = new GameObject(nameLinkRoot).transform;
 			this.linkRoot.position = base.transform.position;
 			this.linkRoot.parent = base.transform;
 			return true;
