@@ -29,8 +29,8 @@ namespace Garveto
 
 		private void Start()
 		{
-			GameObject gameObject = global::UnityEngine.Object.Instantiate (m_characterObject);
-			gameObject.transform.parent = base.gameObject.transform;
+			GameObject characterObject = Instantiate (m_characterObject);
+			characterObject.transform.parent = base.gameObject.transform;
 			// The agent has to be added before the NavMeshController that drives it.
 			base.gameObject.AddComponent<NavMeshAgent>();
 			//自動経路パラメータは1.0にしておく(NPCのを変なパラメータだとこのキャラのが届かないので)
@@ -39,7 +39,7 @@ namespace Garveto
 			m_navCtrl.SetAgentEnable(true);
 			// Turns off automatic pathing, so the only movement comes from the stick in Update.
 			m_navCtrl.StopAutoMove();
-			MstGlobalFieldData mstGlobalFieldData = global::UnityEngine.Resources.Load<MstGlobalFieldData>(this.objectPath + "MstGlobalFieldData");
+			MstGlobalFieldData mstGlobalFieldData = Resources.Load<MstGlobalFieldData>(this.objectPath + "MstGlobalFieldData");
 			// Always uses the first row of the first sheet as the run speed.
 			m_moveSpeed = mstGlobalFieldData.m_sheets[0].m_list[0].m_fieldRunSpeed;
 			CameraInit();
@@ -47,7 +47,7 @@ namespace Garveto
 
 		private void Update()
 		{
-			UnityEngine.Vector2 stickInputDeviceOrVirtual = this.GetStickInputDeviceOrVirtual(true, true);
+			Vector2 stickInputDeviceOrVirtual = this.GetStickInputDeviceOrVirtual(true, true);
 			// With no stick input nothing moves; this also skips normalizing a zero vector.
 			if (stickInputDeviceOrVirtual.magnitude <= 0f)
 			{
@@ -58,22 +58,22 @@ namespace Garveto
 			Vector3 normalizedInput = SingletonMonoBehaviour<MainCameraManager>.instance.BlendStickInput(stickInputDeviceOrVirtual);
 			bool isRepeatR2 = SingletonMonoBehaviour<InputDeviceManager>.instance.isRepeatR2;
 			// Holding R2 doubles the speed.
-			Vector3 a = normalizedInput * this.m_moveSpeed * (float)((!isRepeatR2) ? 1 : 2) * SingletonMonoBehaviour<GameManager>.instance.deltaTime;
-			m_navCtrl.AddPosition (ref a);
+			Vector3 moveAmount = normalizedInput * this.m_moveSpeed * ((!isRepeatR2) ? 1 : 2) * SingletonMonoBehaviour<GameManager>.instance.deltaTime;
+			m_navCtrl.AddPosition (ref moveAmount);
 		}
 
 		private void CameraInit()
 		{
-			MstFloorData mstFloorData = global::UnityEngine.Resources.Load<MstFloorData>(this.objectPath + "MstFloorData");
+			MstFloorData mstFloorData = Resources.Load<MstFloorData>(this.objectPath + "MstFloorData");
 			MstFloorData.Param param = null;
-			string name = global::UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
+			string sceneName = SceneManager.GetActiveScene().name;
 			if (mstFloorData != null)
 			{
 				for (int i = 0; i < mstFloorData.m_sheets[0].m_list.Count; i++)
 				{
 					// Matches by scene name prefix; when several ids match, the last one in the
 					// list wins.
-					if (name.StartsWith(mstFloorData.m_sheets[0].m_list[i].m_id))
+					if (sceneName.StartsWith(mstFloorData.m_sheets[0].m_list[i].m_id))
 					{
 						param = mstFloorData.m_sheets[0].m_list[i];
 					}
