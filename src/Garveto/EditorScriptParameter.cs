@@ -28,14 +28,14 @@ namespace Garveto
 		[Tooltip("この階層をビルド時に削除するか？（ONの場合は実行時に非アクティブ化されます）")] [SerializeField]
 		public bool deleteWhenBuild;
 
-		[SerializeField] public EditorScriptParameter.DeleteConditions deleteConditions;
+		[SerializeField] public DeleteConditions deleteConditions;
 
 		/// <summary>
 		/// Defaults to High, so before anything sets conditions only All_Quality hides the object.
 		/// </summary>
-		private Conditions m_conditions = EditorScriptParameter.Conditions.High;
+		private Conditions m_conditions = Conditions.High;
 
-		public EditorScriptParameter.Conditions conditions
+		public Conditions conditions
 		{
 			get { return this.m_conditions; }
 			// Setting the quality re-applies visibility at once, so it can change after Start.
@@ -62,28 +62,28 @@ namespace Garveto
 			{
 				return false;
 			}
-			bool flag = false;
+			bool isDelete = false;
 			switch (this.deleteConditions)
 			{
-			case EditorScriptParameter.DeleteConditions.Under_High_Quality:
-				if (this.conditions == EditorScriptParameter.Conditions.Middle ||
-				    this.conditions == EditorScriptParameter.Conditions.Low)
+			case DeleteConditions.Under_High_Quality:
+				if (this.conditions == Conditions.Middle ||
+				    this.conditions == Conditions.Low)
 				{
-					flag = true;
+					isDelete = true;
 				}
 				break;
-			case EditorScriptParameter.DeleteConditions.Under_Middle_Quality:
-				if (this.conditions == EditorScriptParameter.Conditions.Low)
+			case DeleteConditions.Under_Middle_Quality:
+				if (this.conditions == Conditions.Low)
 				{
-					flag = true;
+					isDelete = true;
 				}
 				break;
 			// All_Quality lands here, hiding the object at every quality.
 			default:
-				flag = true;
+				isDelete = true;
 				break;
 			}
-			return flag;
+			return isDelete;
 		}
 	}
 }
