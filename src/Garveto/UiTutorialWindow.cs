@@ -206,7 +206,7 @@ namespace Garveto {
             m_textIndex = 0;
             m_txtDiscription.text = m_textList[m_textIndex];
             int imageCount = 0;
-            m_objImage.SetActive(value: true);
+            m_objImage.SetActive(true);
             // Assumes param.m_graphicId has at least as many entries as there are image slots;
             // unused slots are hidden.
             for (int i = 0; i < m_imgDescriptionList.Length; i++) {
@@ -255,7 +255,7 @@ namespace Garveto {
             // close animation ends; showing stays true until then.
             animCtrl.Play("UiTutorialWindow@close", false, 0f, 1f, 0f, null, delegate {
                 m_onClose.Call();
-                SetActive(value: false);
+                SetActive(false);
                 if (m_isEnableDeleteOnClose) {
                     SingletonMonoBehaviour<UiManager>.instance.DeleteTutorialWindow();
                 }
