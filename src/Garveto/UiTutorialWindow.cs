@@ -195,10 +195,10 @@ namespace Garveto {
                 return;
             }
             m_txtTitle.text = SingletonMonoBehaviour<MasterDataManager>.instance.GetUniqueTextName(param.m_id, Language.Invalid, 0, true);
-            var tempString = SingletonMonoBehaviour<MasterDataManager>.instance.GetUniqueTextDescription(param.m_id);
+            var description = SingletonMonoBehaviour<MasterDataManager>.instance.GetUniqueTextDescription(param.m_id);
             // Each element becomes one page; for example, a description that splits into three
             // pieces gives pages 0..2.
-            m_textList = UiCommon.SplitMessage(tempString, null);
+            m_textList = UiCommon.SplitMessage(description, null);
             if (m_textList == null) {
                 m_textList = new List<string>();
                 m_textList.Add(string.Empty);
